@@ -1,5 +1,5 @@
 /*
- * Turns a price string into a badge background colour for one-way bindings, and ConvertBack always
+ * Turns a price into a badge background colour for one-way bindings, and ConvertBack always
  * throws.
  */
 using System;
@@ -12,10 +12,10 @@ namespace ValroNor.App
     {
         public object Convert( object value, Type targetType, object parameter, CultureInfo culture )
         {
-            // A null or non-string value becomes empty, and lowercasing makes matching
-            // case-insensitive, so "FREE" and null get the first colour while "0.99" gets the
-            // second.
-            var input = value as string ?? "";
+            // The bound value, a decimal Price or text, is read as invariant text and null
+            // becomes empty; lowercasing makes matching case-insensitive, so "FREE", null and a
+            // Price of 0 or 0.00 get the first colour while 0.99 gets the second.
+            var input = System.Convert.ToString( value, CultureInfo.InvariantCulture ) ?? "";
 
             var price = input.ToLowerInvariant();
 

@@ -17,10 +17,10 @@ using Xamarin.Forms.Platform.Android;
 
 namespace ValroNor.App.Droid
 {
-	[Activity (Label = "SocialBoost", Icon = "@drawable/icon", ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
+	[Activity (Label = "SocialBoost", Icon = "@drawable/icon", MainLauncher = true, ConfigurationChanges = ConfigChanges.Orientation | ConfigChanges.ScreenSize)]
 	public class MainActivity : FormsApplicationActivity
 	{
-		private const int PaypalRequestCode = 1984;
+		internal const int PaypalRequestCode = 1984;
 
 		/// <summary>
 		/// Holds only one pending request at a time, and is null when nothing is awaited.

@@ -4,11 +4,9 @@
  */
 using Xamarin.Forms;
 using ValroNor.DTO.Responses;
-using ValroNor.App.Resources;
 using ValroNor.App.WebClient;
 using ValroNor.App.ViewModels;
 using ValroNor.App.Services;
-using ValroNor.App.Controls;
 
 namespace ValroNor.App.Pages
 {

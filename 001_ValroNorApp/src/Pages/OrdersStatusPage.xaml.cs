@@ -1,7 +1,9 @@
 /*
- * Code-behind for the orders status page; it only loads the page's XAML layout.
+ * Code-behind for the orders status page: loads the page's XAML layout and lets its view model
+ * load the orders each time the page appears.
  */
 using Xamarin.Forms;
+using ValroNor.App.ViewModels;
 
 namespace ValroNor.App.Pages
 {
@@ -10,6 +12,12 @@ namespace ValroNor.App.Pages
         public OrdersStatusPage()
         {
             InitializeComponent();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+            (BindingContext as BaseViewModel)?.OnAppearing();
         }
     }
 }

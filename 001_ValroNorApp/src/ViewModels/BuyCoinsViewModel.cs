@@ -242,7 +242,7 @@ namespace ValroNor.App.ViewModels
         {
             get
             {
-                return typeof(ProviderPage);
+                return typeof(BuyCoinsPage);
             }
         }
 

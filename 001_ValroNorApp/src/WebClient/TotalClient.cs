@@ -17,11 +17,12 @@ using ValroNor.DTO.Enums;
 using ValroNor.DTO.Responses;
 using ValroNor.DTO.Requests;
 
+[assembly: Xamarin.Forms.Dependency(typeof(ValroNor.App.WebClient.TotalClient))]
 namespace ValroNor.App.WebClient
 {
     public class TotalClient : ITotalClient
     {
-        private const string SERVICE_URL = "https://service.example/";
+        private static readonly string SERVICE_URL = Environment.GetEnvironmentVariable("VALRONOR_SERVICE_URL") ?? "https://service.example/";
 
         private HttpClient webClient = new HttpClient();
 

@@ -5,7 +5,6 @@
  */
 using Android.Content;
 using Android.Content.PM;
-using Android.Provider;
 using System;
 using ValroNor.App.Droid.Services;
 using ValroNor.App.Services;

@@ -22,6 +22,7 @@ using System;
 using Newtonsoft.Json;
 using System.Diagnostics;
 
+[assembly: Xamarin.Forms.Dependency(typeof(ValroNor.App.Droid.Services.IAPService))]
 namespace ValroNor.App.Droid.Services
 {
     public class IAPService : IIAPService

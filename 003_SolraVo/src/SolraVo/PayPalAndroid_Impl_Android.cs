@@ -5,8 +5,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Java.Lang;
-using Java.Util;
-using Android.Hardware;
 
 
 namespace SolraVo

@@ -207,12 +207,12 @@ namespace SolraVo.Payments {
 		}
 
 		static IntPtr id_getServerInterface;
-		public global::SolraVo.Payments.K ServerInterface {
+		public global::SolraVo.K ServerInterface {
 			[Register ("getServerInterface", "()Lcom/paypal/android/sdk/K;", "GetGetServerInterfaceHandler")]
 			get {
 				if (id_getServerInterface == IntPtr.Zero)
 					id_getServerInterface = JNIEnv.GetMethodID (class_ref, "getServerInterface", "()Lcom/paypal/android/sdk/K;");
-				return global::Java.Lang.Object.GetObject<global::SolraVo.Payments.K> (JNIEnv.CallObjectMethod  (Handle, id_getServerInterface), JniHandleOwnership.TransferLocalRef);
+				return global::Java.Lang.Object.GetObject<global::SolraVo.K> (JNIEnv.CallObjectMethod  (Handle, id_getServerInterface), JniHandleOwnership.TransferLocalRef);
 			}
 		}
 

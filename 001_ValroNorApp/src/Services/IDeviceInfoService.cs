@@ -1,0 +1,10 @@
+namespace ValroNor.App.Services
+{
+    public interface IDeviceInfoService
+    {
+        string DeviceId { get; }
+        string PackageName { get; }
+        string AppVersion { get; }
+        void GotoApp(string packageName = null);
+    }
+}

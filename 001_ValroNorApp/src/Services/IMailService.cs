@@ -1,0 +1,6 @@
+namespace ValroNor.App.Services
+{
+    public interface IMailService
+    {
+    }
+}
