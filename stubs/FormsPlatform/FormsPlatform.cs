@@ -178,7 +178,7 @@ namespace Xamarin.Forms.Platform.Android
         {
             MessagingCenter.Subscribe<Page, AlertArguments>(this, Page.AlertSignalName, (page, args) =>
             {
-                Log.Info("Alert", args.Title + ": " + args.Message + " [" + args.Accept + (args.Cancel != null ? " | " + args.Cancel : "") + "]");
+                Log.Info("Alert", args.Title + ": " + args.Message + " [" + string.Join(" | ", new[] { args.Accept, args.Cancel }.Where(b => b != null)) + "]");
                 Alerts.Add(args);
             });
 
