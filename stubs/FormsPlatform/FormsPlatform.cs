@@ -93,7 +93,7 @@ namespace Xamarin.Forms
 
             public IIsolatedStorageFile GetUserStoreForApplication()
             {
-                throw new NotSupportedException();
+                return new EmptyStorage();
             }
 
             public void OpenUriAction(Uri uri)
@@ -118,6 +118,42 @@ namespace Xamarin.Forms
             public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
             {
                 return new SizeRequest(Size.Zero);
+            }
+        }
+
+        /// <summary>
+        /// The image cache's storage: it holds nothing, since nothing is drawn.
+        /// </summary>
+        class EmptyStorage : IIsolatedStorageFile
+        {
+            public Task CreateDirectoryAsync(string path)
+            {
+                return Task.CompletedTask;
+            }
+
+            public Task<bool> GetDirectoryExistsAsync(string path)
+            {
+                return Task.FromResult(false);
+            }
+
+            public Task<bool> GetFileExistsAsync(string path)
+            {
+                return Task.FromResult(false);
+            }
+
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path)
+            {
+                return Task.FromResult(DateTimeOffset.MinValue);
+            }
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access)
+            {
+                return Task.FromResult(Stream.Null);
+            }
+
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share)
+            {
+                return Task.FromResult(Stream.Null);
             }
         }
 

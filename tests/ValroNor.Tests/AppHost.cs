@@ -33,6 +33,7 @@ namespace AppTests
         public static readonly Backend Service = new Backend(Backend.LoadCatalogue(DataFile));
         public static readonly string Url;
         static WebApplication web;
+        static Activity running;
 
         static AppHost()
         {
@@ -93,10 +94,13 @@ namespace AppTests
 
             // What a new process starts with.
             App.Hellowed = false;
-            if (Device.PlatformServices != null)
+            if (running != null)
+            {
+                Launcher.Launcher.Stop(running);
                 DependencyService.RegisterSingleton<IDeviceInfoService>(new DeviceInfoService());
+            }
 
-            return Launcher.Launcher.Start();
+            return running = Launcher.Launcher.Start();
         }
 
         /// <summary>
