@@ -96,6 +96,10 @@ namespace AppTests
             App.Hellowed = false;
             if (running != null)
             {
+                // A new device's store account owns nothing.
+                var store = DependencyService.Get<IIAPService>();
+                foreach (var owned in store.GetPurchases().Result)
+                    store.ConsumePurchase(owned.PurchaseRequest.ProductSKU, owned.Receipt).Wait();
                 Launcher.Launcher.Stop(running);
                 DependencyService.RegisterSingleton<IDeviceInfoService>(new DeviceInfoService());
             }
