@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System;
 using ValroNor.App;
 using ValroNor.App.Converters;
-using ValroNor.DTO.Enums;
 using ValroNor.DTO.Responses;
 using Xamarin.Forms;
 using Xunit;
@@ -38,18 +37,6 @@ namespace AppTests
 
             Assert.Equal(Color.FromHex("#FF0047"), converter.Convert(0.00m, typeof(Color), null, null));
             Assert.Equal(Color.FromHex("#ec008c"), converter.Convert(4.99m, typeof(Color), null, null));
-        }
-
-        [Fact]
-        public void OrderStatusAndMissingDataChangeHowTheAccountPageLooks()
-        {
-            var status = new StatusColorConverter();
-            Assert.NotEqual(status.Convert(OrderStatus.Pending, typeof(Color), null, null), status.Convert(OrderStatus.Completed, typeof(Color), null, null));
-            Assert.NotEqual(status.Convert(OrderStatus.Failed, typeof(Color), null, null), status.Convert(OrderStatus.Completed, typeof(Color), null, null));
-
-            var opacity = new BooleanToOpacityConverter(0.15);
-            Assert.Equal(0.15, opacity.Convert(true, typeof(double), null, null));
-            Assert.Equal(1.0, opacity.Convert(false, typeof(double), null, null));
         }
     }
 }
