@@ -144,7 +144,7 @@ namespace Java.Interop
 
 namespace Java.Lang
 {
-    public class Object : Android.Runtime.IJavaObject, IDisposable
+    public class Object : Android.Runtime.IJavaObject
     {
         public Object()
         {
@@ -179,10 +179,6 @@ namespace Java.Lang
             where T : class, Android.Runtime.IJavaObject
         {
             return null;
-        }
-
-        public virtual void Dispose()
-        {
         }
     }
 
