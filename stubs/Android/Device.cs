@@ -130,7 +130,8 @@ namespace Android.Content
 
     public class Context : Java.Lang.Object
     {
-        static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+        internal static readonly XNamespace AndroidNs = "http://schemas.android.com/apk/res/android";
+        static readonly Lazy<XElement> manifest = new Lazy<XElement>(() => XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml")).Root);
 
         public Context()
         {
@@ -143,7 +144,7 @@ namespace Android.Content
 
         internal static XElement Manifest
         {
-            get { return XDocument.Load(Path.Combine(AppContext.BaseDirectory, "AndroidManifest.xml")).Root; }
+            get { return manifest.Value; }
         }
 
         public string PackageName
@@ -342,7 +343,7 @@ namespace Android.Content.PM
             var manifest = Context.Manifest;
             if (packageName != (string)manifest.Attribute("package"))
                 throw new InvalidOperationException("Package not installed: " + packageName);
-            return new PackageInfo { VersionName = (string)manifest.Attribute(XNamespace.Get("http://schemas.android.com/apk/res/android") + "versionName") };
+            return new PackageInfo { VersionName = (string)manifest.Attribute(Context.AndroidNs + "versionName") };
         }
     }
 }

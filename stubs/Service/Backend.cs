@@ -159,12 +159,22 @@ namespace ValroNor.Service
         /// </summary>
         Profile FindProfile(string provider, string usernameOrId)
         {
-            List<Profile> profiles;
-            if (string.IsNullOrWhiteSpace(usernameOrId) || !Catalogue.Networks.TryGetValue(provider, out profiles))
+            if (string.IsNullOrWhiteSpace(usernameOrId))
                 return null;
             var username = usernameOrId.Trim().TrimEnd('/');
             username = username.Substring(username.LastIndexOf('/') + 1).TrimStart('@');
-            return profiles.FirstOrDefault(x => string.Equals(x.Username, username, StringComparison.OrdinalIgnoreCase));
+            return ProfilesOf(provider).FirstOrDefault(x => string.Equals(x.Username, username, StringComparison.OrdinalIgnoreCase));
+        }
+
+        IEnumerable<Profile> ProfilesOf(string provider)
+        {
+            List<Profile> profiles;
+            return Catalogue.Networks.TryGetValue(provider, out profiles) ? profiles : Enumerable.Empty<Profile>();
+        }
+
+        static string NotFound(string usernameOrId, ProviderResponse provider)
+        {
+            return string.Format("\"{0}\" was not found on {1}", usernameOrId, provider.Title);
         }
 
         InfoResponse GetInfo(string provider, string usernameOrId)
@@ -174,7 +184,7 @@ namespace ValroNor.Service
                 return new InfoResponse { ErrorMessage = "Unknown booster type " + provider };
             var profile = FindProfile(provider, usernameOrId);
             if (profile == null)
-                return new InfoResponse { ErrorMessage = string.Format("\"{0}\" was not found on {1}", usernameOrId, providerInfo.Title) };
+                return new InfoResponse { ErrorMessage = NotFound(usernameOrId, providerInfo) };
             return new InfoResponse
             {
                 Provider = provider,
@@ -196,9 +206,7 @@ namespace ValroNor.Service
             Profile profile;
             if (provider.MediaSelectionEnabled)
             {
-                List<Profile> profiles;
-                Catalogue.Networks.TryGetValue(provider.Provider, out profiles);
-                profile = (profiles ?? new List<Profile>()).FirstOrDefault(p => p.Medias != null
+                profile = ProfilesOf(provider.Provider).FirstOrDefault(p => p.Medias != null
                     && p.Medias.Any(m => m.Code == request.UsernameOrId || m.Id == request.UsernameOrId));
             }
             else
@@ -207,7 +215,7 @@ namespace ValroNor.Service
             }
 
             if (profile == null)
-                return new AddAccountResponse { ErrorMessage = string.Format("\"{0}\" was not found on {1}", request.UsernameOrId, provider.Title), RemainingCredits = device.Credits };
+                return new AddAccountResponse { ErrorMessage = NotFound(request.UsernameOrId, provider), RemainingCredits = device.Credits };
             var usernameOrId = provider.MediaSelectionEnabled ? request.UsernameOrId : profile.Username;
             if (device.Accounts.Any(x => x.Provider == provider && x.Info.UsernameOrId == usernameOrId))
                 return new AddAccountResponse { ErrorMessage = "This booster is already added", RemainingCredits = device.Credits };
