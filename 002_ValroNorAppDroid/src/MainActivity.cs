@@ -27,6 +27,7 @@ namespace ValroNor.App.Droid
 		/// </summary>
 		private TaskCompletionSource<Intent> paypalTask;
 		private TextView coinsTextView;
+		private EventHandler<float> creditsChanged;
 
 		protected override void OnCreate (Bundle bundle)
 		{
@@ -97,7 +98,7 @@ namespace ValroNor.App.Droid
 					coinsTextView.TextSize = 14.0f;
 					coinsTextView.Gravity = Android.Views.GravityFlags.Center;
 					coinsTextView.SetPadding (0,0,15,0);
-					App.CreditsChanged += (s, credits) =>
+					App.CreditsChanged += creditsChanged = (s, credits) =>
 					{
 						if (coinsTextView != null)
 							coinsTextView.Text = credits + "";
@@ -115,6 +116,7 @@ namespace ValroNor.App.Droid
 		protected override void OnDestroy ()
 		{
 			base.OnDestroy ();
+			App.CreditsChanged -= creditsChanged;
 
 			try {
 				if (IAPService._serviceConnection != null && IAPService._serviceConnection.Connected)

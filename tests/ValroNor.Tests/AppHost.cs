@@ -1,6 +1,7 @@
 // Starts the app as the launcher does, on the stand-ins, against the service stand-in running in
 // this process, and acts as its user: finds views, taps, answers dialogs.
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -34,11 +35,14 @@ namespace AppTests
         public static readonly string Url;
         static WebApplication web;
         static Activity running;
+        /// <summary>
+        /// The packageName query value that each path of the service last received.
+        /// </summary>
+        public static readonly ConcurrentDictionary<string, string> PackageNames = new ConcurrentDictionary<string, string>();
 
         static AppHost()
         {
-            web = Service.Build("http://127.0.0.1:0");
-            web.Start();
+            web = Serve("http://127.0.0.1:0");
             Url = web.Urls.First() + "/";
             Environment.SetEnvironmentVariable("VALRONOR_SERVICE_URL", Url);
         }
@@ -50,8 +54,19 @@ namespace AppTests
 
         public static void RestartService()
         {
-            web = Service.Build(Url);
-            web.Start();
+            web = Serve(Url);
+        }
+
+        static WebApplication Serve(string url)
+        {
+            var app = Service.Build(url);
+            app.Use((context, next) =>
+            {
+                PackageNames[context.Request.Path] = context.Request.Query["packageName"];
+                return next();
+            });
+            app.Start();
+            return app;
         }
 
         public static string DeviceId { get; private set; }

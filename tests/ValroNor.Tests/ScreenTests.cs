@@ -189,6 +189,7 @@ namespace AppTests
         {
             OpenAccountPage();
             var account = List.Accounts.Single();
+            Assert.Equal("Get 100 Followers", new UseCoinsViewModel(account).OrderButtonText);
             var viewModel = new UseCoinsViewModel(account) { Quantity = 5001 };
             viewModel.PassOrder.Execute(null);
             Answer("Quantity cannot be greater than 5000");

@@ -36,6 +36,8 @@ namespace AppTests
                     c.Alerts.Add(new AlertResponse { Title = "Try it", Message = "Get our other app", Link = "com.other.app", LinkType = LinkType.GetGooglePlus });
                     c.Alerts.Add(new AlertResponse { Title = "Like us?", Message = "Please rate us", LinkType = LinkType.RateApp });
                 });
+                // A tap while the greeting is awaited waits for that greeting instead of greeting again.
+                Tap(Current, "Add booster");
 
                 var notice = Answer("Maintenance tonight");
                 Assert.Equal("SocialBoost", notice.Title);
@@ -45,6 +47,7 @@ namespace AppTests
                 var rate = Answer("Please rate us", accept: true);
                 Assert.Equal("Rate Us!", rate.Accept);
                 Until(() => log.ToString().Contains("id=com.valronor.socialboost"));
+                NoAlert();
             }
             finally
             {

@@ -153,6 +153,7 @@ namespace AppTests
             Assert.Null(used.ErrorMessage);
             Assert.Equal(1200 - 10 - 100, used.RemainingCredit);
             Assert.Equal("Your order of 200 Followers is on its way!", used.SuccessMessage);
+            Assert.Equal("pkg", AppHost.PackageNames["/purchases/" + device + "/credits/use/"]);
         }
 
         [Fact]

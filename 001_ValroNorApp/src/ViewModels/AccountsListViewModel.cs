@@ -30,6 +30,8 @@ namespace ValroNor.App.ViewModels
         IDeviceInfoService deviceInfo;
         IPayPalService payPalService;
         IMailService mailService;
+        // The greeting in flight, which a load started meanwhile awaits instead of greeting again.
+        Task greeting;
 
         public override Type PageType { get { return typeof(AccountsListPage); } }
 
@@ -172,7 +174,7 @@ namespace ValroNor.App.ViewModels
             try
             {
                 if (!App.Hellowed)
-                    await Hello();
+                    await (greeting == null || greeting.IsCompleted ? greeting = Hello() : greeting);
 
                 var res = await client.GetAccounts(OS, deviceInfo.DeviceId, deviceInfo.PackageName);
                 // The collection is cleared and then refilled rather than merged, so accounts no

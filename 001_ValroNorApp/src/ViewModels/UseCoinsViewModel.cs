@@ -43,10 +43,10 @@ namespace ValroNor.App.ViewModels
 			Min = Provider.MinQuantity;
 			Max = Provider.MaxQuantity;
 			UnitCost = Provider.UnitCost;
-			// This is set after UnitCost so that the Quantity setter prices it correctly; for
-			// example, a minimum of 100 at 0.5 gives a TotalCost of 50.
-			Quantity = Min;
 			Product = Provider.ProductName;
+			// This is set after UnitCost and Product so that the Quantity setter prices it and names
+			// it correctly; for example, a minimum of 100 at 0.5 gives a TotalCost of 50.
+			Quantity = Min;
 
 			client = new TotalClient ();
 			deviceInfo = DependencyService.Get<IDeviceInfoService> ();

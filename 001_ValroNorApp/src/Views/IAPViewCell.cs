@@ -78,7 +78,7 @@ namespace ValroNor.App.Views
             price.Children.Add( priceLabel );
 
             grid.Children.Add( price, 1, 1 );
-            Grid.SetColumnSpan( price, 2 );
+            Grid.SetColumnSpan( price, 1 );
             // Moves the badge up 10 units when drawn only, while layout still reserves its place
             // in the second row.
             price.TranslationY = -10;

@@ -58,12 +58,12 @@ namespace ValroNor.App.WebClient
         }
 
         /// <summary>
-        /// Works like Get, except the URL always ends with a slash and the request model is
+        /// Works like Get, except the URL's path always ends with a slash and the request model is
         /// serialized to a UTF-8 JSON body.
         /// </summary>
         private async Task<TResponse> Post<TRequest, TResponse>(string endpoint, TRequest requestModel) where TResponse : class
         {
-            var url = string.Format("{0}/{1}/", SERVICE_URL.TrimEnd('/'), endpoint.TrimStart('/').TrimEnd('/'));
+            var url = string.Format(endpoint.Contains("?") ? "{0}/{1}" : "{0}/{1}/", SERVICE_URL.TrimEnd('/'), endpoint.TrimStart('/').TrimEnd('/'));
 
             var body = JsonConvert.SerializeObject(requestModel);
 
@@ -91,7 +91,7 @@ namespace ValroNor.App.WebClient
 
         public Task<InfoResponse> GetInfo(string provider, string usernameOrId)
         {
-            return Get<InfoResponse>(string.Format("info/{0}/?usernameOrId={1}", provider, usernameOrId));
+            return Get<InfoResponse>(string.Format("info/{0}/?usernameOrId={1}", provider, Uri.EscapeDataString(usernameOrId)));
         }
 
         public Task<IEnumerable<ProductResponse>> GetProducts(OS os, string packageName)
