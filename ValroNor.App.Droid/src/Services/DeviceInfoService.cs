@@ -9,7 +9,6 @@ using System;
 using ValroNor.App.Droid.Services;
 using ValroNor.App.Services;
 using Xamarin.Forms;
-using Andorid = Android;
 
 [assembly: Xamarin.Forms.Dependency(typeof(DeviceInfoService))]
 namespace ValroNor.App.Droid.Services
