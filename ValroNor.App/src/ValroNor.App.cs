@@ -95,15 +95,15 @@ namespace ValroNor.App
 
             var accountsViewModel = new AccountsListViewModel();
 
-            var AccountsListPage = new AccountsListPage
+            var accountsListPage = new AccountsListPage
             {
                 BindingContext = accountsViewModel,
                 Title = "Boosters",
                 Icon = "Menu.png"
             };
 
-            NavigationPage = new NavigationPage(AccountsListPage);
-            NavigationPage.SetHasBackButton(AccountsListPage, false);
+            NavigationPage = new NavigationPage(accountsListPage);
+            NavigationPage.SetHasBackButton(accountsListPage, false);
 
             MasterPage = new MasterDetailPage
             {
@@ -118,7 +118,7 @@ namespace ValroNor.App
 
             // OnAppearing on the view model runs on every appearance, but the purchase loop starts
             // only on the first one.
-            AccountsListPage.Appearing += (s, e) =>
+            accountsListPage.Appearing += (s, e) =>
             {
                 accountsViewModel.OnAppearing();
 

@@ -24,7 +24,7 @@ namespace ValroNor.App.Pages
 			// 0.75 = 180 on Windows Phone.
 			ImageSizeFactor = 0.75;
 
-			#region Outter Container
+			#region Outer Container
 			var rootContainer = new StackLayout()
 			{
 				HorizontalOptions = LayoutOptions.Fill,
@@ -34,8 +34,8 @@ namespace ValroNor.App.Pages
 			#endregion
 
 			#region Circle Image
-			double Multiplier = Device.OnPlatform(1.1, 1.1, 1.2);
-			var shareImageSize = 200 * Multiplier * ImageSizeFactor;
+			double multiplier = Device.OnPlatform(1.1, 1.1, 1.2);
+			var shareImageSize = 200 * multiplier * ImageSizeFactor;
 			var shareCircleImage = new Image()
 			{
 				HorizontalOptions = LayoutOptions.Center,
@@ -47,13 +47,13 @@ namespace ValroNor.App.Pages
 			// Account picture from viewmodel
 			shareCircleImage.SetBinding(Image.SourceProperty, new Binding($"{nameof(UseCoinsViewModel.Account)}.{nameof(InfoResponse.PictureUrl)}"));
 
-			var circleConrainer = new StackLayout()
+			var circleContainer = new StackLayout()
 			{
 				HorizontalOptions = LayoutOptions.CenterAndExpand,
 				VerticalOptions = LayoutOptions.CenterAndExpand,
 			};
-			circleConrainer.Children.Add(shareCircleImage);
-			rootContainer.Children.Add(circleConrainer);
+			circleContainer.Children.Add(shareCircleImage);
+			rootContainer.Children.Add(circleContainer);
 			#endregion
 
 			#region Price Label
@@ -62,7 +62,7 @@ namespace ValroNor.App.Pages
 				Orientation = StackOrientation.Vertical,
 				Spacing = 0,
 				Padding = new Thickness (20, 0),
-				TranslationY = -20 * Multiplier,
+				TranslationY = -20 * multiplier,
 
 			};
 

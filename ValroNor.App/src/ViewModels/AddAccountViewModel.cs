@@ -318,9 +318,9 @@ namespace ValroNor.App.ViewModels
 
                                 if (Info.Medias != null)
                                 {
-                                    foreach (var medias in Info.Medias)
+                                    foreach (var media in Info.Medias)
                                     {
-                                        Medias.Add(medias);
+                                        Medias.Add(media);
                                     }
                                 }
 

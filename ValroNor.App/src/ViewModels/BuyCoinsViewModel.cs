@@ -66,7 +66,7 @@ namespace ValroNor.App.ViewModels
         {
             // Local copy, so a server message replaces the alert text for this purchase only and
             // SuccessMessage stays unchanged.
-            var temp = this.SuccessMessage;
+            var message = this.SuccessMessage;
 
             try
             {
@@ -104,7 +104,7 @@ namespace ValroNor.App.ViewModels
 
                     if (!string.IsNullOrEmpty(response.Message))
                     {
-                        temp = response.Message;
+                        message = response.Message;
                     }
  
                     // The balance is taken as the server reports it and overwrites App.Credits. It
@@ -141,7 +141,7 @@ namespace ValroNor.App.ViewModels
 
                 // Double quotes are trimmed from both ends, e.g. a message of "Done" wrapped in
                 // quotes shows as Done.
-                await Alert(temp.Trim('"'));
+                await Alert(message.Trim('"'));
             }
             catch (Exception ex)
             {
