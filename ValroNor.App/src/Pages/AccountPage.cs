@@ -74,9 +74,7 @@ namespace ValroNor.App.Pages
             // This binding is resolved against each order item, not the view model, and the
             // converter turns the item's Status into the colour of the detail text.
             var statusBinding = new Binding("Status");
-
-            var statusConverter = new StatusColorConverter();
-            statusBinding.Converter = statusConverter;
+            statusBinding.Converter = new StatusColorConverter();
 
             // Each row is a TextCell that shows an order's ProductName, with StatusName as its
             // detail line.

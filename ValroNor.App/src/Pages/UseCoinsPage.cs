@@ -84,13 +84,13 @@ namespace ValroNor.App.Pages
 
 			slider.Value = 50;
 
-			slider.SetBinding(Slider.MinimumProperty, new Binding($"{nameof(UseCoinsViewModel.Min)}"));
-			slider.SetBinding(Slider.MaximumProperty, new Binding($"{nameof(UseCoinsViewModel.Max)}"));
-			slider.SetBinding(Slider.ValueProperty, new Binding($"{nameof(UseCoinsViewModel.Quantity)}", BindingMode.TwoWay));
+			slider.SetBinding(Slider.MinimumProperty, new Binding(nameof(UseCoinsViewModel.Min)));
+			slider.SetBinding(Slider.MaximumProperty, new Binding(nameof(UseCoinsViewModel.Max)));
+			slider.SetBinding(Slider.ValueProperty, new Binding(nameof(UseCoinsViewModel.Quantity), BindingMode.TwoWay));
 
 			// The slider sits inside this container, so while IsBusy is true the slider cannot be
 			// dragged.
-			priceLabelContainer.SetBinding(StackLayout.IsEnabledProperty, new Binding($"{nameof(UseCoinsViewModel.IsBusy)}", converter: new Converters.InverseBooleanConverter()));
+			priceLabelContainer.SetBinding(StackLayout.IsEnabledProperty, new Binding(nameof(UseCoinsViewModel.IsBusy), converter: new Converters.InverseBooleanConverter()));
 
 			var sliderLabelContainer = new StackLayout()
 			{
@@ -113,7 +113,7 @@ namespace ValroNor.App.Pages
 				FontSize = 16,
 			};
 
-			sliderLabel.SetBinding(Label.TextProperty, new Binding($"{nameof(UseCoinsViewModel.TotalCost)}"));
+			sliderLabel.SetBinding(Label.TextProperty, new Binding(nameof(UseCoinsViewModel.TotalCost)));
 
 			var medcoinSliderImage = new Image()
 			{
@@ -173,9 +173,9 @@ namespace ValroNor.App.Pages
 				BorderRadius = 10,
 			};
 
-			orderButton.SetBinding(Button.TextProperty, new Binding($"{nameof(UseCoinsViewModel.OrderButtonText)}"));
+			orderButton.SetBinding(Button.TextProperty, new Binding(nameof(UseCoinsViewModel.OrderButtonText)));
 
-			orderButton.SetBinding(Button.CommandProperty, new Binding($"{nameof(UseCoinsViewModel.PassOrder)}"));
+			orderButton.SetBinding(Button.CommandProperty, new Binding(nameof(UseCoinsViewModel.PassOrder)));
 			#endregion
 			var horizontalPadding = Device.OnPlatform<int>(40, 40, 20);
 			// Wraps the button in a ContentView, because Button has no padding. This gives 40 side

@@ -298,8 +298,7 @@ namespace ValroNor.App.ViewModels
                         {
                             // A timing trace when insights are enabled, otherwise a DummyInsights
                             // object, so the same using block disposes whichever one was chosen.
-                            var trace = App.UseXamarinInsights ? Insights.TrackTime("Loading Info", "Provider", Provider.ToString()) : new DummyInsights();
-                            using (trace)
+                            using (var trace = App.UseXamarinInsights ? Insights.TrackTime("Loading Info", "Provider", Provider) : new DummyInsights())
                             {
                                 IsBusy = true;
                                 SelectedMedia = null;

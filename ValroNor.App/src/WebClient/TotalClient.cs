@@ -24,7 +24,7 @@ namespace ValroNor.App.WebClient
     {
         private static readonly string SERVICE_URL = Environment.GetEnvironmentVariable("VALRONOR_SERVICE_URL") ?? "https://service.example/";
 
-        private HttpClient webClient = new HttpClient();
+        private HttpClient webClient;
 
         public TotalClient()
         {
