@@ -234,7 +234,7 @@ namespace ValroNor.App.ViewModels
                     if (String.IsNullOrEmpty(alert.Message))
                         continue;
 
-                    var title = "SocialBoost";
+                    var title = App.APP_TITLE;
                     if (!String.IsNullOrEmpty(alert.Title))
                         title = alert.Title;
 

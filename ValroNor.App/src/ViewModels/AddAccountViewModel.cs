@@ -144,7 +144,7 @@ namespace ValroNor.App.ViewModels
                     // without adding anything, whichever answer they give.
                     if (Cost > App.Credits)
                     {
-                        var buy = await Application.Current.MainPage.DisplayAlert("SocialBoost", "You don't have enough Credits!", "Buy Credits", "Later");
+                        var buy = await Application.Current.MainPage.DisplayAlert(App.APP_TITLE, "You don't have enough Credits!", "Buy Credits", "Later");
                         if (buy)
                         {
                             await App.NavigationPage.PushAsync(new BuyCoinsPage());
