@@ -4,13 +4,17 @@
  * manifest is the app's Properties/AndroidManifest.xml copied beside the program; settings live in
  * the device's storage, the folder named by ANDROID_DATA (default: android-data under the user's
  * local data). A market link finds no store, as on a device without one; other links open. The
- * screens started for a result answer through OnActivityResult, canceled with no data unless a
- * test sets ExternalScreen.
+ * screens started for a result answer through OnActivityResult on the main thread, canceled with
+ * no data unless a test sets ExternalScreen. The main thread runs posted work one at a time, in
+ * order, and awaits begun on it resume on it.
  */
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Xml.Linq;
 using Android.Content;
 using Android.Content.PM;
@@ -73,7 +77,62 @@ namespace Android.App
         {
             Log.Info("ActivityManager", "START for result " + requestCode + ": " + intent);
             var answer = ExternalScreen(intent);
-            OnActivityResult(requestCode, answer.Item1, answer.Item2);
+            Application.SynchronizationContext.Post(_ => OnActivityResult(requestCode, answer.Item1, answer.Item2), null);
+        }
+    }
+
+    public static class Application
+    {
+        /// <summary>
+        /// The main thread's context.
+        /// </summary>
+        public static SynchronizationContext SynchronizationContext { get; } = new MainThread();
+    }
+
+    /// <summary>
+    /// The main thread: Post queues work for it, Send runs work on it and waits for it.
+    /// </summary>
+    sealed class MainThread : SynchronizationContext
+    {
+        readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        readonly Thread thread;
+
+        public MainThread()
+        {
+            thread = new Thread(() =>
+            {
+                SetSynchronizationContext(this);
+                foreach (var work in queue.GetConsumingEnumerable())
+                    work();
+            }) { IsBackground = true, Name = "main" };
+            thread.Start();
+        }
+
+        public override void Post(SendOrPostCallback d, object state)
+        {
+            queue.Add(() => d(state));
+        }
+
+        public override void Send(SendOrPostCallback d, object state)
+        {
+            if (Thread.CurrentThread == thread)
+            {
+                d(state);
+                return;
+            }
+
+            ExceptionDispatchInfo error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                Post(_ =>
+                {
+                    try { d(state); }
+                    catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+                    finally { done.Set(); }
+                }, null);
+                done.Wait();
+            }
+            error?.Throw();
         }
     }
 

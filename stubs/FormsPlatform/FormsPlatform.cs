@@ -1,6 +1,7 @@
 /*
  * Stand-in for Xamarin.Forms' Android platform: the members the Android head calls. Init gives
- * the real Xamarin.Forms its platform services headless; LoadApplication shows the app's main page
+ * the real Xamarin.Forms its platform services headless, the device's main thread running what is
+ * invoked on the main thread and the timers' callbacks; LoadApplication shows the app's main page
  * without drawing it: the pages on screen are platform-enabled, Appearing is raised on the page
  * on screen at launch and after each push and pop, and each DisplayAlert dialog is written to the
  * log and left open in Alerts until someone acting as the user answers it.
@@ -35,9 +36,11 @@ namespace Xamarin.Forms
 
         class PlatformServices : IPlatformServices
         {
+            static readonly SynchronizationContext MainThread = global::Android.App.Application.SynchronizationContext;
+
             public bool IsInvokeRequired
             {
-                get { return false; }
+                get { return SynchronizationContext.Current != MainThread; }
             }
 
             public OSAppTheme RequestedTheme
@@ -52,7 +55,7 @@ namespace Xamarin.Forms
 
             public void BeginInvokeOnMainThread(Action action)
             {
-                action();
+                MainThread.Post(_ => action(), null);
             }
 
             public Ticker CreateTicker()
@@ -103,12 +106,11 @@ namespace Xamarin.Forms
 
             public void StartTimer(TimeSpan interval, Func<bool> callback)
             {
-                Task.Run(async () =>
+                Task.Delay(interval).ContinueWith(_ => BeginInvokeOnMainThread(() =>
                 {
-                    do
-                        await Task.Delay(interval);
-                    while (callback());
-                });
+                    if (callback())
+                        StartTimer(interval, callback);
+                }));
             }
 
             public void QuitApplication()

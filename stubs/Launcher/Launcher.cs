@@ -1,7 +1,8 @@
 /*
  * Stand-in for Android's part in starting the app, and no more: the runtime hands each loaded
  * assembly's Java type registrations to the type manager, then the activity marked as the main
- * launcher is created and its OnCreate run. The app runs until the input ends, then OnDestroy.
+ * launcher is created and its OnCreate run, both on the main thread. The app runs until the input
+ * ends, then OnDestroy runs there too.
  * Each input line answers the oldest open dialog, as the user would: "y" accepts, anything else
  * declines.
  */
@@ -37,14 +38,18 @@ namespace Launcher
 
             var main = assemblies.SelectMany(TypesOf).Single(t => typeof(Activity).IsAssignableFrom(t)
                 && t.GetCustomAttributes<ActivityAttribute>().Any(a => a.MainLauncher));
-            var activity = (Activity)Activator.CreateInstance(main);
-            Run(activity, "OnCreate", new object[] { null });
+            Activity activity = null;
+            Application.SynchronizationContext.Send(_ =>
+            {
+                activity = (Activity)Activator.CreateInstance(main);
+                Run(activity, "OnCreate", new object[] { null });
+            }, null);
             return activity;
         }
 
         public static void Stop(Activity activity)
         {
-            Run(activity, "OnDestroy", new object[0]);
+            Application.SynchronizationContext.Send(_ => Run(activity, "OnDestroy", new object[0]), null);
         }
 
         static IEnumerable<Type> TypesOf(Assembly assembly)

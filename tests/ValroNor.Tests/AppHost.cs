@@ -1,5 +1,6 @@
 // Starts the app as the launcher does, on the stand-ins, against the service stand-in running in
-// this process, and acts as its user: finds views, taps, answers dialogs.
+// this process, and acts as its user: finds views, taps, answers dialogs. A touch acts on the main
+// thread, where it arrives on a device.
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -196,14 +197,19 @@ namespace AppTests
             return Find<Button>(page, b => b.Text == text);
         }
 
+        public static void OnMain(Action touch)
+        {
+            Android.App.Application.SynchronizationContext.Send(_ => touch(), null);
+        }
+
         public static void Tap(Button button)
         {
-            ((IButtonController)button).SendClicked();
+            OnMain(((IButtonController)button).SendClicked);
         }
 
         public static void Tap(Page page, string toolbarItem)
         {
-            page.ToolbarItems.Single(x => x.Text == toolbarItem).Command.Execute(null);
+            OnMain(() => page.ToolbarItems.Single(x => x.Text == toolbarItem).Command.Execute(null));
         }
     }
 }

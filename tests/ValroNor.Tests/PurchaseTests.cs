@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
 using Android.Widget;
@@ -44,7 +45,7 @@ namespace AppTests
 
         static void Choose(Page page, string sku)
         {
-            Find<ListView>(page).SelectedItem = Products(page).Single(x => x.SKU == sku);
+            OnMain(() => Find<ListView>(page).SelectedItem = Products(page).Single(x => x.SKU == sku));
         }
 
         /// <summary>
@@ -153,7 +154,8 @@ namespace AppTests
             var data = new Intent("result");
             Activity.ExternalScreen = intent => Tuple.Create(Result.Ok, data);
 
-            var result = activity.StartActivityForResultAsync(new Intent("screen"), 1984);
+            Task<Intent> result = null;
+            OnMain(() => result = activity.StartActivityForResultAsync(new Intent("screen"), 1984));
 
             Assert.Same(data, result.Result);
         }

@@ -30,7 +30,7 @@ namespace AppTests
 
         static void Pick(Page page, string provider)
         {
-            Find<Picker>(page).SelectedItem = provider;
+            OnMain(() => Find<Picker>(page).SelectedItem = provider);
         }
 
         static Page OpenAccountPage(bool readyToOrder = true)
@@ -38,10 +38,10 @@ namespace AppTests
             Greeted(withCredits: true, catalogue: c => c.ReadyToOrder = readyToOrder);
             new TotalClient().AddAccount(OS.Android, DeviceId, "pkg", new AddAccountRequest { Provider = "PhotoNetFollowers", UsernameOrId = "sunny.days" }).Wait();
             var list = Find<ListView>(App.NavigationPage.RootPage);
-            ((IListViewController)list).SendRefreshing();
+            OnMain(((IListViewController)list).SendRefreshing);
             Until(() => List.Accounts.Any() && !List.IsBusy);
 
-            list.SelectedItem = List.Accounts.Single();
+            OnMain(() => list.SelectedItem = List.Accounts.Single());
 
             Until(() => Current is AccountPage && !((AccountViewModel)Current.BindingContext).IsBusy);
             return Current;
@@ -62,7 +62,7 @@ namespace AppTests
             Assert.Equal("Cost: 10 credits", Find<Label>(page, l => l.Text != null && l.Text.StartsWith("Cost")).Text);
             Assert.Equal(new[] { "PhotoNet Followers", "PhotoNet Likes" }, Find<Picker>(page).Items);
 
-            entry.Text = "https://photonet.example/sunny.days";
+            OnMain(() => entry.Text = "https://photonet.example/sunny.days");
             Tap(Button(page, "Load"));
             Until(() => Find<ProfileInfo>(page).Profile != null);
             Assert.Equal("Sunny Days", Views(Find<ProfileInfo>(page)).OfType<Label>().Single().Text);
@@ -87,14 +87,14 @@ namespace AppTests
             Pick(page, "PhotoNetLikes");
             Tap(add);
             Answer("You have to enter the username whose post to boost...");
-            Find<Entry>(page).Text = "sunny.days";
+            OnMain(() => Find<Entry>(page).Text = "sunny.days");
             Tap(Button(page, "Load"));
             var postPicker = Find<Picker>(page, p => p.Title == "Post");
             Until(() => postPicker.Items.Count == 2);
             Assert.True(postPicker.IsVisible);
             Tap(add);
             Answer("You have to select a media/post");
-            postPicker.SelectedIndex = 1;
+            OnMain(() => postPicker.SelectedIndex = 1);
             Tap(add);
             var offer = Answer("You don't have enough Credits!", accept: true);
             Assert.Equal("Buy Credits", offer.Accept);
@@ -107,7 +107,7 @@ namespace AppTests
         {
             var page = OpenAddPage(withCredits: true);
             Pick(page, "PhotoNetFollowers");
-            Find<Entry>(page).Text = "nobody";
+            OnMain(() => Find<Entry>(page).Text = "nobody");
 
             Tap(Button(page, "Load"));
             Answer("\"nobody\" was not found on PhotoNet Followers");
@@ -130,7 +130,7 @@ namespace AppTests
             Assert.Equal("Sunny Days", page.Title);
 
             var pickers = Views(page).OfType<DatePicker>().ToList();
-            pickers[0].Date = DateTime.Today;
+            OnMain(() => pickers[0].Date = DateTime.Today);
             Tap(Button(page, " Refresh "));
 
             Until(() => Points(page).Count() == 1);
@@ -138,7 +138,7 @@ namespace AppTests
             Assert.Equal("We're still collecting data... check again in a couple of days!", note.Text);
             Assert.Equal(0.15, Find<SfChart>(page).Opacity);
 
-            pickers[0].Date = DateTime.Today.AddDays(1);
+            OnMain(() => pickers[0].Date = DateTime.Today.AddDays(1));
             Tap(Button(page, " Refresh "));
             var alert = Answer("Start Date cannot be greater than End Date!!!");
             Assert.Equal("Are you high?", alert.Title);
@@ -151,7 +151,7 @@ namespace AppTests
             var boost = Find<Button>(page, b => b.Text == "Boost!");
             Assert.False(boost.IsEnabled);
 
-            boost.Command.Execute(null);
+            OnMain(() => boost.Command.Execute(null));
 
             Answer("Coming soon! Stay tuned.");
             Assert.Same(page, Current);
@@ -169,7 +169,7 @@ namespace AppTests
             Assert.Equal(new[] { 100.0, 5000.0, 100.0 }, new[] { slider.Minimum, slider.Maximum, slider.Value });
             Assert.Equal("Get 100 Followers", order.Text);
 
-            slider.Value = 200;
+            OnMain(() => slider.Value = 200);
             Assert.Equal("Get 200 Followers", order.Text);
             Assert.Equal("100", Views(page).OfType<Label>().Single().Text);
             Tap(order);
@@ -191,21 +191,21 @@ namespace AppTests
             var account = List.Accounts.Single();
             Assert.Equal("Get 100 Followers", new UseCoinsViewModel(account).OrderButtonText);
             var viewModel = new UseCoinsViewModel(account) { Quantity = 5001 };
-            viewModel.PassOrder.Execute(null);
+            OnMain(() => viewModel.PassOrder.Execute(null));
             Answer("Quantity cannot be greater than 5000");
             viewModel.Quantity = 99;
-            viewModel.PassOrder.Execute(null);
+            OnMain(() => viewModel.PassOrder.Execute(null));
             Answer("Quantity cannot be less than 100");
 
             viewModel.Quantity = 5000;
-            viewModel.PassOrder.Execute(null);
+            OnMain(() => viewModel.PassOrder.Execute(null));
             var offer = Answer("You don't have enough Credits to order 5000 Followers");
             Assert.Equal("Later", offer.Cancel);
 
             // The balance spent elsewhere: the service refuses what the app still allows.
             new TotalClient().UseCredit(OS.Android, DeviceId, "pkg", new UseCreditsRequest { AccountId = account.Id, Quantity = 2000 }).Wait();
             viewModel.Quantity = 1000;
-            viewModel.PassOrder.Execute(null);
+            OnMain(() => viewModel.PassOrder.Execute(null));
             Answer("This order costs 500 credits and you have 190");
             Assert.Equal(1200, App.Credits);
         }

@@ -79,7 +79,7 @@ namespace AppTests
             Assert.True(empty.IsVisible);
 
             new TotalClient().AddAccount(OS.Android, DeviceId, "pkg", new AddAccountRequest { Provider = "PhotoNetFollowers", UsernameOrId = "sunny.days" }).Wait();
-            ((IListViewController)list).SendRefreshing();
+            OnMain(((IListViewController)list).SendRefreshing);
 
             Until(() => !empty.IsVisible);
             Assert.Equal("Sunny Days", list.ItemsSource.Cast<InfoResponse>().Single().DisplayName);
