@@ -3,8 +3,9 @@
  * the real Xamarin.Forms its platform services headless, the device's main thread running what is
  * invoked on the main thread and the timers' callbacks; LoadApplication shows the app's main page
  * without drawing it: the pages on screen are platform-enabled, Appearing is raised on the page
- * on screen at launch and after each push and pop, and each DisplayAlert dialog is written to the
- * log and left open in Alerts until someone acting as the user answers it.
+ * on screen at launch, once OnCreate has returned, and after each push and pop, and each
+ * DisplayAlert dialog is written to the log and left open in Alerts until someone acting as the
+ * user answers it.
  */
 using System;
 using System.Collections.Concurrent;
@@ -222,10 +223,15 @@ namespace Xamarin.Forms.Platform.Android
 
             var main = application.MainPage;
             main.IsPlatformEnabled = true;
-            main.SendAppearing();
 
             var master = main as MasterDetailPage;
             var navigation = (master != null ? master.Detail : main) as NavigationPage;
+            // The pages appear once they are on the window, after OnCreate has returned.
+            Device.BeginInvokeOnMainThread(() =>
+            {
+                main.SendAppearing();
+                navigation?.SendAppearing();
+            });
             if (navigation == null)
                 return;
 
@@ -243,7 +249,6 @@ namespace Xamarin.Forms.Platform.Android
                 e.Page.SendDisappearing();
                 navigation.CurrentPage.SendAppearing();
             };
-            navigation.SendAppearing();
         }
 
         protected override void OnDestroy()

@@ -79,6 +79,14 @@ namespace AppTests
         /// </summary>
         public static Activity Launch(bool withCredits = false, Action<Catalogue> catalogue = null)
         {
+            // A process's work ends with it: the last launch's load, started by the Appearing
+            // queued on the main thread, would greet the new one if it were still in flight.
+            if (running != null)
+            {
+                OnMain(() => { });
+                Until(() => !List.IsBusy);
+            }
+
             var storage = Path.Combine(Path.GetTempPath(), "valronor-tests", Guid.NewGuid().ToString("n"));
             DeviceId = Guid.NewGuid().ToString("n");
             Directory.CreateDirectory(Path.Combine(storage, "com.valronor.socialboost", "shared_prefs"));

@@ -118,7 +118,7 @@ namespace AppTests
         public void TheDeviceKeepsItsIdAcrossLaunchesAndReadsTheManifest()
         {
             var storage = Path.Combine(Path.GetTempPath(), "valronor-tests", Guid.NewGuid().ToString("n"));
-            Launch();
+            Greeted();
             Environment.SetEnvironmentVariable("ANDROID_DATA", storage);
             var first = new DeviceInfoService();
             var id = first.DeviceId;
